@@ -1,0 +1,97 @@
+using UnityEngine;
+
+/// <summary>
+/// Runs one level "levelNamingConvention + levelNumber": ends it once every ball is in its goal,
+/// saves the stars, switches the button sprites, and loads the next or previous level.
+/// </summary>
+public class LevelManager : MonoBehaviour {
+
+	public string levelNamingConvention = "BC";
+	public int levelNumber = 1;
+	public GameObject buttonPlay;
+	public GameObject buttonDrawDelete;
+	public GameObject levelEndedObject;
+	private DrawingScript plane;
+	private bool levelEnded = false;
+
+	// Use this for initialization
+	void Start () {
+		plane = GameObject.Find("Plane").GetComponent<DrawingScript>();
+		PlayerPrefs.SetString("LastLevel", levelNamingConvention + levelNumber);
+	}
+
+	// Update is called once per frame
+	void Update () {
+		if (levelEnded || !plane.IsGameRunning()) {
+			return;
+		}
+		BallScript[] balls = FindObjectsOfType<BallScript>();
+		if (balls.Length == 0) {
+			return;
+		}
+		foreach (BallScript ball in balls) {
+			if (!ball.isInGoal()) {
+				return;
+			}
+		}
+		levelEnded = true;
+		// A replay keeps the better result.
+		string levelName = levelNamingConvention + levelNumber;
+		if (plane.GetCurrentBonus() > PlayerPrefs.GetInt(levelName)) {
+			PlayerPrefs.SetInt(levelName, plane.GetCurrentBonus());
+		}
+		levelEndedObject.SetActive(true);
+	}
+
+	public bool GetLevelEnded () {
+		return levelEnded;
+	}
+
+	public void startNextLevel () {
+		Application.LoadLevel(levelNamingConvention + (levelNumber + 1));
+	}
+
+	public void startPreviousLevel () {
+		Application.LoadLevel(levelNamingConvention + (levelNumber - 1));
+	}
+
+	/// <summary>
+	/// Runs before the plane switches mode, so the button shows the sprite of the mode after the click.
+	/// </summary>
+	public void switchButtonTextureRemoveDraw () {
+		buttonDrawDelete.GetComponent<ButtonDrawDeleteScript>().SetMyTexture(plane.IsDeletingLines());
+	}
+
+	public void switchButtonTextureStartStop () {
+		buttonPlay.GetComponent<ButtonPlayScript>().SetMyTexture(!plane.IsGameRunning());
+	}
+
+	public void undoLastLine () {
+		if (plane.IsGameRunning()) {
+			plane.StartOrStopGame();
+		}
+		plane.RemoveLastLine();
+	}
+
+	/// <summary>
+	/// Puts waller balls, switches and switch walls back, destroys the balls, and removes the placed
+	/// pieces when removeLines.
+	/// </summary>
+	public void resetLevel (bool removeLines) {
+		foreach (WallerBallScript wallerBall in FindObjectsOfType<WallerBallScript>()) {
+			wallerBall.resetBall();
+		}
+		foreach (SwitchButton switchButton in FindObjectsOfType<SwitchButton>()) {
+			switchButton.ResetSwitch();
+		}
+		foreach (SwitchWall switchWall in FindObjectsOfType<SwitchWall>()) {
+			switchWall.ResetWall();
+		}
+		foreach (BallScript ball in FindObjectsOfType<BallScript>()) {
+			Destroy(ball.gameObject);
+		}
+		if (removeLines) {
+			plane.ResetLines();
+		}
+	}
+}
