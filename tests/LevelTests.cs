@@ -17,12 +17,12 @@ public class LevelTests : HostTest
 		Assert.Equal(1.5f, Time.timeScale);
 		Assert.Equal(4, PlayerPrefs.GetInt("Orbs"));
 		Assert.Equal(1, PlayerPrefs.GetInt("AdsCounter"));
-		Assert.Same(level.stop, level.Sprite(level.playButton));
+		Assert.Same(level.stop, SpriteOf(level.playButton));
 
 		level.playButton.PlayOrPause();
 		Host.Frame();
 		Assert.False(ball);
 		Assert.Equal(0, Time.timeScale);
-		Assert.Same(level.play, level.Sprite(level.playButton));
+		Assert.Same(level.play, SpriteOf(level.playButton));
 	}
 }
