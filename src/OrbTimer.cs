@@ -45,22 +45,19 @@ public class OrbTimer : MonoBehaviour
         
         while (!stopText)
         {
-            // This threshold is the literal 25, not maxOrbs.
-            if(PlayerPrefs.GetInt("Orbs") < 25)
+            if(PlayerPrefs.GetInt("Orbs") < maxOrbs)
             {
                 if (_timerText != null)
                     _timerText.enabled = true;
                 DateTime currentDate = System.DateTime.Now;
                 DateTime oldDate = new DateTime(_year, _month, _day, _hour, _minute, _second);
 
-                // Example with 900: after 130 seconds, 770 remain, so the seconds field is 770 %
-                // 60 = 50 and minutes is 15 - 2 = 13, shown as "13:50".
+                // Example with 900: after 130 seconds, 770 remain, so minutes is 770 / 60 = 12
+                // and the seconds field is 770 % 60 = 50, shown as "12:50".
                 int seconds = (int)(currentDate - oldDate).TotalSeconds;
                 seconds = waitingTimeInSeconds - seconds;
+                int minutes = seconds / 60;
                 seconds %= 60;
-
-                int minutes = (int)(currentDate - oldDate).TotalMinutes;
-                minutes = waitingTimeInSeconds/60 - minutes;
 
                 if (_timerText != null)
                 {

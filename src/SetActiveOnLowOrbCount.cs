@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Reads the saved orb count at start and compares it with threshhold.
+/// Keeps this object active while the saved orb count is below threshhold, and hides it otherwise.
 /// </summary>
 public class SetActiveOnLowOrbCount : MonoBehaviour
 {
@@ -13,8 +13,11 @@ public class SetActiveOnLowOrbCount : MonoBehaviour
         int orbs = PlayerPrefs.GetInt("Orbs");
         if(orbs < threshhold)
         {
-            
-            
+            this.gameObject.SetActive(true);
+        }
+        else
+        {
+            this.gameObject.SetActive(false);
         }
 	}
 	

@@ -19,6 +19,12 @@ public class SwitchLineRenderer : MonoBehaviour {
 		// through this object's position.
 		_lineRenderer.SetVertexCount(7);
 
+		// The colours are taken, and the line hidden, once before the fade-in starts.
+		originalColor = _lineRenderer.material.color;
+		invisibleColor = originalColor;
+		invisibleColor.a = 0;
+		_lineRenderer.material.color = invisibleColor;
+
 		StartCoroutine("ShowObject");
 	}
 	
@@ -40,12 +46,6 @@ public class SwitchLineRenderer : MonoBehaviour {
 		_lineRenderer.SetPosition(4, pointC);
 		_lineRenderer.SetPosition(5, pointB);
 		_lineRenderer.SetPosition(6, pointC);
-
-		// The colours are read again every frame from the line's current material.
-		originalColor = _lineRenderer.material.color;
-		invisibleColor = originalColor;
-		invisibleColor.a = 0;
-		_lineRenderer.material.color = invisibleColor;
 	}
 
 	/// <summary>
