@@ -1,6 +1,5 @@
 // The scene of level "BC1", built in code as the scene file would hold it: the example plays it, and the
 // tests build their levels with it.
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -23,9 +22,11 @@ public class Level
 		SceneManager.LoadScene("BC1");
 		plane = new GameObject("Plane", typeof(DrawingScript)) { tag = "PlaneTag" }.GetComponent<DrawingScript>();
 		for (int i = 1; i <= 8; i++)
-			typeof(DrawingScript).GetField(i == 1 ? "line" : "line" + i).SetValue(plane, new GameObject("Piece" + i) { layer = i });
-		foreach (GameObject piece in plane.GetType().GetFields().Select(f => f.GetValue(plane)).OfType<GameObject>())
+		{
+			GameObject piece = new GameObject("Piece" + i);
 			piece.SetActive(false);
+			typeof(DrawingScript).GetField(i == 1 ? "line" : "line" + i).SetValue(plane, piece);
+		}
 		new GameObject("TextLineCount", typeof(Text));
 		playButton = new GameObject("ButtonPlay", typeof(Image), typeof(Button), typeof(ButtonPlayScript)).GetComponent<ButtonPlayScript>();
 		playButton.texturePlay = play;
@@ -55,6 +56,16 @@ public class Level
 	public string PiecesLeft { get { return GameObject.Find("TextLineCount").GetComponent<Text>().text; } }
 
 	public BallScript[] Balls { get { return Object.FindObjectsOfType<BallScript>(); } }
+
+	/// <summary>Clicks the plane, one click a frame.</summary>
+	public void ClickPlane(int times)
+	{
+		for (int i = 0; i < times; i++)
+		{
+			plane.gameObject.SendMessage("OnMouseDown");
+			Host.Frame();
+		}
+	}
 
 	/// <summary>Sends every ball into the goal's trigger, as the physics would.</summary>
 	public void ScoreAll()

@@ -12,11 +12,7 @@ public static class Program
 		PlayerPrefs.SetInt("Orbs", 5);
 		Level level = new Level(2);
 
-		for (int click = 0; click < 2; click++)
-		{
-			level.plane.gameObject.SendMessage("OnMouseDown");
-			Host.Frame();
-		}
+		level.ClickPlane(2);
 		Host.Frame();
 		Console.WriteLine("Pieces left after two clicks: " + level.PiecesLeft);
 		level.undoButton.UndoDrawing();
