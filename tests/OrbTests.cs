@@ -87,4 +87,45 @@ public class OrbTests : HostTest
 		Host.Frame();
 		return offers.Count(o => o.activeSelf);
 	}
+
+	static LivesText Lives(int orbs)
+	{
+		PlayerPrefs.SetInt("Orbs", orbs);
+		LivesText lives = Make<LivesText>("Lives", typeof(Text));
+		lives.redColor = Color.red;
+		lives.yellowColor = Color.yellow;
+		lives.greenColor = Color.green;
+		return lives;
+	}
+
+	[Fact]
+	public void OrbDisplay()
+	{
+		LivesText lives = Lives(12);
+		lives.startButton = Make<Button>("Start");
+		lives.undoButton = Make<Button>("Undo");
+		Host.Frame();
+		Text text = lives.GetComponent<Text>();
+		Assert.Equal("12", text.text);
+		Assert.True(lives.startButton.interactable);
+
+		PlayerPrefs.SetInt("Orbs", 0);
+		Host.Frame();
+		Assert.Equal("11", text.text);
+		Frames(60, 0.05f);
+		Assert.Equal("0", text.text);
+		Assert.Equal(Color.red, text.color);
+		Assert.False(lives.startButton.interactable || lives.undoButton.interactable);
+	}
+
+	[Fact]
+	public void OrbColourBands()
+	{
+		foreach (var (orbs, colour) in new[] { (5, Color.red), (6, Color.yellow), (10, Color.yellow), (11, Color.green) })
+		{
+			LivesText lives = Lives(orbs);
+			Host.Frame();
+			Assert.Equal(colour, lives.GetComponent<Text>().color);
+		}
+	}
 }
