@@ -163,6 +163,7 @@ namespace UnityEngine
 			parentTransform = parent;
 			if (parent != null)
 				parent.children.Add(this);
+			// Scripts that join an active parent wake up.
 			if (gameObject.activeInHierarchy)
 				gameObject.SetActive(true);
 		}

@@ -38,8 +38,6 @@ namespace UnityEngine
 	{
 		List<Vector3> positions = new List<Vector3>();
 
-		public int positionCount { get { return positions.Count; } }
-
 		public void SetVertexCount(int count)
 		{
 			while (positions.Count < count)

@@ -31,7 +31,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Escape
 	}
 
@@ -94,7 +93,6 @@ namespace UnityEngine
 
 		public float progress { get; private set; }
 		public bool allowSceneActivation { get; set; } = true;
-		public bool isDone { get; private set; }
 
 		/// <summary>Loading rises to 0.9 over frames, then waits for allowSceneActivation.</summary>
 		internal void Advance()
@@ -105,7 +103,6 @@ namespace UnityEngine
 			{
 				SceneManagement.SceneManager.LoadScene(sceneName);
 				progress = 1;
-				isDone = true;
 				Host.loads.Remove(this);
 			}
 		}
