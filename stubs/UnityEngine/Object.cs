@@ -40,7 +40,6 @@ namespace UnityEngine
 
 		public GameObject(string name, params Type[] components) : this(name, components.Contains(typeof(RectTransform)), true)
 		{
-			List<MonoBehaviour> added = new List<MonoBehaviour>();
 			foreach (Type type in components.Where(t => !typeof(Transform).IsAssignableFrom(t)))
 				Attach((Component)Activator.CreateInstance(type));
 			foreach (MonoBehaviour script in this.components.OfType<MonoBehaviour>().ToList())
