@@ -15,9 +15,13 @@ public class Level
 	public readonly BallSpawnerScript spawner;
 	public readonly GameObject goal;
 	public readonly GameObject ended;
+	public readonly BallScript sceneBall;
 
-	/// <summary>Builds the scene and runs its first frame, with balls spawned a second apart.</summary>
-	public Level(int balls = 1)
+	/// <summary>
+	/// Builds the scene and runs its first frame, with balls spawned a second apart and, when
+	/// ballInScene, one frozen ball placed in the scene.
+	/// </summary>
+	public Level(int balls = 1, bool ballInScene = false)
 	{
 		SceneManager.LoadScene("BC1");
 		plane = new GameObject("Plane", typeof(DrawingScript)) { tag = "PlaneTag" }.GetComponent<DrawingScript>();
@@ -40,6 +44,8 @@ public class Level
 		ball.GetComponent<Rigidbody>().isKinematic = true;
 		ball.GetComponent<Rigidbody>().useGravity = false;
 		ball.SetActive(false);
+		if (ballInScene)
+			sceneBall = Object.Instantiate(ball, new Vector3(-3, 4, 0), Quaternion.identity).GetComponent<BallScript>();
 		spawner = new GameObject("RedBallSpawner", typeof(BallSpawnerScript)) { tag = "RedBallSpawner" }.GetComponent<BallSpawnerScript>();
 		spawner.ballPrefab = ball;
 		spawner.numberOfBalls = balls;

@@ -8,6 +8,11 @@ public class BallScript : MonoBehaviour {
 
 	public string goalTag;
 	private bool ballIsInGoal = false;
+	private Vector3 startPosition;
+
+	void Start () {
+		startPosition = transform.position;
+	}
 
 	public void ActivateBall () {
 		GetComponent<Rigidbody>().isKinematic = false;
@@ -22,5 +27,16 @@ public class BallScript : MonoBehaviour {
 
 	public bool isInGoal () {
 		return ballIsInGoal;
+	}
+
+	/// <summary>
+	/// Puts the ball back at its start, stopped and frozen, and out of its goal.
+	/// </summary>
+	public void resetBall () {
+		transform.position = startPosition;
+		GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 0);
+		GetComponent<Rigidbody>().isKinematic = true;
+		GetComponent<Rigidbody>().useGravity = false;
+		ballIsInGoal = false;
 	}
 }

@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs one level "levelNamingConvention + levelNumber": ends it once every ball is in its goal,
-/// saves the stars, switches the button sprites, and loads the next or previous level.
+/// Runs one level "levelNamingConvention + levelNumber": ends it once every ball, those still to be
+/// spawned too, is in its goal, saves the stars, switches the button sprites, and loads the next or
+/// previous level.
 /// </summary>
 public class LevelManager : MonoBehaviour {
 
@@ -13,10 +14,12 @@ public class LevelManager : MonoBehaviour {
 	public GameObject levelEndedObject;
 	private DrawingScript plane;
 	private bool levelEnded = false;
+	private BallScript[] sceneBalls;
 
 	// Use this for initialization
 	void Start () {
 		plane = GameObject.Find("Plane").GetComponent<DrawingScript>();
+		sceneBalls = FindObjectsOfType<BallScript>();
 		PlayerPrefs.SetString("LastLevel", levelNamingConvention + levelNumber);
 	}
 
@@ -26,11 +29,20 @@ public class LevelManager : MonoBehaviour {
 			return;
 		}
 		BallScript[] balls = FindObjectsOfType<BallScript>();
-		if (balls.Length == 0) {
+		int ballsToCome = sceneBalls.Length;
+		foreach (BallSpawnerScript spawner in FindObjectsOfType<BallSpawnerScript>()) {
+			ballsToCome += spawner.numberOfBalls;
+		}
+		if (balls.Length == 0 || balls.Length < ballsToCome) {
 			return;
 		}
 		foreach (BallScript ball in balls) {
 			if (!ball.isInGoal()) {
+				return;
+			}
+		}
+		foreach (WallerBallScript wallerBall in FindObjectsOfType<WallerBallScript>()) {
+			if (!wallerBall.isInGoal()) {
 				return;
 			}
 		}
@@ -74,8 +86,8 @@ public class LevelManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Puts waller balls, switches and switch walls back, destroys the balls, and removes the placed
-	/// pieces when removeLines.
+	/// Puts waller balls, switches, switch walls and the scene's balls back, destroys the spawned balls,
+	/// and removes the placed pieces when removeLines.
 	/// </summary>
 	public void resetLevel (bool removeLines) {
 		foreach (WallerBallScript wallerBall in FindObjectsOfType<WallerBallScript>()) {
@@ -88,7 +100,12 @@ public class LevelManager : MonoBehaviour {
 			switchWall.ResetWall();
 		}
 		foreach (BallScript ball in FindObjectsOfType<BallScript>()) {
-			Destroy(ball.gameObject);
+			if (System.Array.IndexOf(sceneBalls, ball) < 0) {
+				Destroy(ball.gameObject);
+			}
+		}
+		foreach (BallScript ball in sceneBalls) {
+			ball.resetBall();
 		}
 		if (removeLines) {
 			plane.ResetLines();

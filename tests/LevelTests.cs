@@ -71,23 +71,39 @@ public class LevelTests : HostTest
 	[Fact]
 	public void RunAndStop()
 	{
-		Level level = new Level();
+		Level level = new Level(1, true);
 		PlayerPrefs.SetInt("Orbs", 5);
 		level.playButton.PlayOrPause();
 		Host.Frame();
-		Rigidbody ball = level.Balls.Single().GetComponent<Rigidbody>();
+		Rigidbody ball = level.Balls.Single(spawned => spawned != level.sceneBall).GetComponent<Rigidbody>();
 		Assert.False(ball.isKinematic);
 		Assert.True(ball.useGravity);
 		Assert.Equal(1.5f, Time.timeScale);
 		Assert.Equal(4, PlayerPrefs.GetInt("Orbs"));
 		Assert.Equal(1, PlayerPrefs.GetInt("AdsCounter"));
 		Assert.Same(level.stop, SpriteOf(level.playButton));
+		Rigidbody placed = level.sceneBall.GetComponent<Rigidbody>();
+		Assert.False(placed.isKinematic);
+		level.sceneBall.transform.position = new Vector3(0, 0, 0);
+		placed.velocity = new Vector3(0, -1, 0);
+		level.ScoreAll();
 
 		level.playButton.PlayOrPause();
 		Host.Frame();
 		Assert.False(ball);
 		Assert.Equal(0, Time.timeScale);
 		Assert.Same(level.play, SpriteOf(level.playButton));
+		Assert.True(placed);
+		Assert.Equal(new Vector3(-3, 4, 0), placed.transform.position);
+		Assert.Equal(new Vector3(0, 0, 0), placed.velocity);
+		Assert.True(placed.isKinematic && !placed.useGravity);
+
+		level.playButton.PlayOrPause();
+		Host.Frame();
+		level.Balls.Single(spawned => spawned != level.sceneBall).gameObject.SendMessage("OnTriggerEnter", level.goal.GetComponent<Collider>());
+		Host.Frame();
+		Assert.Equal(2, level.Balls.Length);
+		Assert.False(level.manager.GetLevelEnded());
 	}
 
 	[Fact]
@@ -115,16 +131,22 @@ public class LevelTests : HostTest
 		PlayerPrefs.SetInt("BC1", 3);
 		Level level = new Level(2);
 		level.ClickPlane(2);
+		WallerBallScript wallerBall = Make<WallerBallScript>("WallerBall");
 		level.playButton.PlayOrPause();
 		Host.Frame();
-		Frames(40);
-		level.Balls[0].gameObject.SendMessage("OnTriggerEnter", level.goal.GetComponent<Collider>());
+		level.ScoreAll();
 		Host.Frame();
+		Assert.False(level.manager.GetLevelEnded());
+		Frames(40);
 		Assert.Equal(2, level.Balls.Length);
 		Assert.False(level.manager.GetLevelEnded());
 		Assert.Equal(0, PlayerPrefs.GetInt("Orbs"));
 
+		wallerBall.setIsInGoal(false);
 		level.ScoreAll();
+		Host.Frame();
+		Assert.False(level.manager.GetLevelEnded());
+		wallerBall.setIsInGoal(true);
 		Host.Frame();
 		Assert.True(level.manager.GetLevelEnded());
 		Assert.Equal(2, level.plane.GetCurrentBonus());
