@@ -98,7 +98,7 @@ public class TutorialManager : MonoBehaviour {
 
 	public void LineDrawn() {
 		// Update keeps calling this until lineDrawn is set a second later, so several coroutines
-		// may run. Each applies the same changes.
+		// may run. Only the first applies the changes.
 		if (!lineDrawn && PlayerPrefs.GetInt("TutorialDone") == 0) {
 			StartCoroutine("WaitAndSetLineDrawn");
 		}
@@ -108,6 +108,9 @@ public class TutorialManager : MonoBehaviour {
 		float t = Time.realtimeSinceStartup;
 		while (t + 1 > Time.realtimeSinceStartup) {
 			yield return null;
+		}
+		if (lineDrawn) {
+			yield break;
 		}
 		lineDrawn = true;
 		fingerHint.SetActive(false);

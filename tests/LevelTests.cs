@@ -199,6 +199,7 @@ public class LevelTests : HostTest
 		Assert.True(tutorial.infoText3.activeSelf && tutorial.blinkingCircle2.activeSelf);
 		Assert.False(tutorial.fingerHint.activeSelf);
 		tutorial.PlayButtonPressed();
+		Frames(30, 0.1f);
 		Assert.False(tutorial.blinkingCircle2.activeSelf);
 
 		Host.Reset();

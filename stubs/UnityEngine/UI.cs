@@ -27,7 +27,7 @@ namespace UnityEngine.UI
 		float maximum = 1;
 
 		/// <summary>The value stays between 0 and maxValue.</summary>
-		public float value { get { return current; } set { current = Mathf.Clamp01(value / maximum) * maximum; } }
+		public float value { get { return current; } set { current = value < 0 ? 0 : value > maximum ? maximum : value; } }
 
 		public float maxValue { get { return maximum; } set { maximum = value; this.value = current; } }
 	}
