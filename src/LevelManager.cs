@@ -15,11 +15,16 @@ public class LevelManager : MonoBehaviour {
 	private DrawingScript plane;
 	private bool levelEnded = false;
 	private BallScript[] sceneBalls;
+	private int ballsInLevel;
 
 	// Use this for initialization
 	void Start () {
 		plane = GameObject.Find("Plane").GetComponent<DrawingScript>();
 		sceneBalls = FindObjectsOfType<BallScript>();
+		ballsInLevel = sceneBalls.Length;
+		foreach (BallSpawnerScript spawner in FindObjectsOfType<BallSpawnerScript>()) {
+			ballsInLevel += spawner.numberOfBalls;
+		}
 		PlayerPrefs.SetString("LastLevel", levelNamingConvention + levelNumber);
 	}
 
@@ -29,11 +34,7 @@ public class LevelManager : MonoBehaviour {
 			return;
 		}
 		BallScript[] balls = FindObjectsOfType<BallScript>();
-		int ballsToCome = sceneBalls.Length;
-		foreach (BallSpawnerScript spawner in FindObjectsOfType<BallSpawnerScript>()) {
-			ballsToCome += spawner.numberOfBalls;
-		}
-		if (balls.Length == 0 || balls.Length < ballsToCome) {
+		if (balls.Length == 0 || balls.Length < ballsInLevel) {
 			return;
 		}
 		foreach (BallScript ball in balls) {
