@@ -65,6 +65,7 @@ public class DrawLineWallerBallScript : MonoBehaviour {
 				}
 				
 				//update line renderer
+				myPoints.Add(pos2);
 				myLineRenderer.SetVertexCount(myPoints.Count);
 				for(int i = 0; i < myPoints.Count; ++i) {
 					myLineRenderer.SetPosition(i, myPoints[i]);

@@ -38,7 +38,9 @@ public class GooglePlaySignInButton : MonoBehaviour
         }
         else
         {
-            myButton.image.color = Color.red;
+            // A pending sign-in stays yellow until its callback answers.
+            if (myText.text != "Connecting...")
+                myButton.image.color = Color.red;
             achievementsButton.interactable = false;
             noAdsButton.interactable = false;
         }

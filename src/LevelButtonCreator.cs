@@ -53,11 +53,11 @@ public class LevelButtonCreator : MonoBehaviour
         int starsInCurrentActBeforeSpawning = 0;
         bool lockAct = false;
 
-        // Integer division means levels beyond a multiple of rowCount get no button; for example,
-        // 23 levels with rowCount 5 make 20 buttons.
-        for (int rowCount = 0; rowCount < _buttonsToCreate.Length / _content.rowCount; rowCount++)
+        // The last row holds the levels left over; for example, 23 levels with rowCount 5 make four
+        // rows of 5 and one of 3.
+        for (int rowCount = 0; rowCount * _content.rowCount < _buttonsToCreate.Length; rowCount++)
         {
-            for (int colomCount = 0; colomCount < _content.rowCount; colomCount++)
+            for (int colomCount = 0; colomCount < _content.rowCount && colomCount + rowCount * _content.rowCount < _buttonsToCreate.Length; colomCount++)
             {
                 int levelCount = colomCount + rowCount * _content.rowCount;
 

@@ -23,6 +23,12 @@ public class LivesText : MonoBehaviour
     {
         myText = GetComponent<Text>();
 	}
+
+    // Deactivating the object stops the check, so it starts again each time the object is enabled.
+    void OnEnable()
+    {
+        StartCoroutine(CheckOrbCount());
+    }
 	
 	// Update is called once per frame
 	void Update ()
@@ -48,7 +54,6 @@ public class LivesText : MonoBehaviour
                 myText.color = greenColor;
             }
         }
-        StartCoroutine(CheckOrbCount());
         // changingText stays true until a spawn coroutine finishes, so only one step animation
         // runs at a time.
         if (orbs.ToString() != myText.text && changingText == false)

@@ -16,6 +16,7 @@ public class LoadLevelAsync : MonoBehaviour {
     public float shownValue;
     public float progressValue;
     float t = 0;
+    bool indicating = false;
 
     private void Start()
     {
@@ -68,11 +69,14 @@ public class LoadLevelAsync : MonoBehaviour {
 
     IEnumerator UpdateLoadingIndication()
     {
+        // Started once per loading frame, but only one runs at a time; a running one also does
+        // the fill to 100%.
+        if (indicating)
+            yield break;
+        indicating = true;
         if (indicationSlider != null && loadingText != null)
         {
-            // Each call runs as its own coroutine, started once per loading frame, so several may
-            // step shownValue at once; each step adds 0.02 (2%) per frame and stops once the load
-            // progress is reached.
+            // Each step adds 0.02 (2%) per frame and stops once the load progress is reached.
             while(shownValue < progressValue && progressValue != 1)
             {
                 shownValue += 0.02f;
@@ -95,6 +99,6 @@ public class LoadLevelAsync : MonoBehaviour {
                 }
             }      
         }
-
+        indicating = false;
     }
 }

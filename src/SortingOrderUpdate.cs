@@ -11,8 +11,14 @@ public class SortingOrderUpdate : UnityEngine.MonoBehaviour
     {
         cachedRenderer = gameObject.GetComponent<UnityEngine.Renderer>();
         // Without a Renderer only this component is removed, not the GameObject.
+        // Edit mode refuses Destroy, so it takes DestroyImmediate.
         if(!cachedRenderer)
+        {
+            if (UnityEngine.Application.isPlaying)
                 Destroy(this);
+            else
+                DestroyImmediate(this);
+        }
     }
  
     void Update ()

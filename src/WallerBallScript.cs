@@ -37,7 +37,7 @@ public class WallerBallScript : MonoBehaviour {
 	/// </summary>
 	public void resetBall() {
 		transform.position = startPosition;
-		transform.rotation = new Quaternion(0, 0, 0, 0);
+		transform.rotation = Quaternion.identity;
 		GetComponent<SphereCollider>().enabled = true;
 		GetComponent<MeshRenderer>().enabled = true;
 		GetComponent<Rigidbody>().velocity = new Vector3(0,0,0);

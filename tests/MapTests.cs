@@ -37,7 +37,7 @@ public class MapTests : HostTest
 		creator._content = new LevelButtonCreator.MyContent
 		{
 			exampleButton = button.gameObject, exampleSlider = ActSlider("Slider"), starCountText = Make<Text>("StarCount").gameObject,
-			levelCountPerAct = new[] { 5, 5, 5, 5 }, requiredStarsToUnlockAct = new[] { 0, 4, 20, 0 }, buttonSpritePerAct = new Sprite[0], levelNamingConvention = "BC"
+			levelCountPerAct = new[] { 5, 5, 5, 3 }, requiredStarsToUnlockAct = new[] { 0, 4, 20, 0 }, buttonSpritePerAct = new Sprite[0], levelNamingConvention = "BC"
 		};
 		foreach (var (level, value) in new[] { (1, 3), (2, 2), (6, 3), (11, 3), (16, 3) })
 			PlayerPrefs.SetInt("BC" + level, value);
@@ -48,6 +48,8 @@ public class MapTests : HostTest
 		Assert.Equal("BC1", first.GetComponent<LoadLevel>().levelName);
 		Assert.Equal("1", first.GetComponentInChildren<Text>().text);
 		Assert.Equal(new[] { threeStars, oneStar, noStar }, new[] { 1, 2, 3 }.Select(n => GameObject.Find("Level" + n).GetComponent<ChooseStarSprite>().myImage.GetComponent<Image>().sprite));
+		Assert.NotNull(GameObject.Find("Level18"));
+		Assert.Null(GameObject.Find("Level19"));
 		Assert.Equal(new[] { true, false, false }, new[] { 6, 11, 16 }.Select(n => GameObject.Find("Level" + n).GetComponent<Button>().interactable));
 		Assert.Equal(4, GameObject.Find("Act1").GetComponent<Slider>().value);
 		Assert.Equal(new[] { false, true, true }, new[] { 1, 2, 3 }.Select(n => IsLocked(GameObject.Find("Act" + n))));

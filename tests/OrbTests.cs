@@ -108,6 +108,10 @@ public class OrbTests : HostTest
 		Text text = lives.GetComponent<Text>();
 		Assert.Equal("12", text.text);
 		Assert.True(lives.startButton.interactable);
+		// The orb check runs once a second, not every frame.
+		lives.startButton.interactable = false;
+		Frames(10);
+		Assert.False(lives.startButton.interactable);
 
 		PlayerPrefs.SetInt("Orbs", 0);
 		Host.Frame();

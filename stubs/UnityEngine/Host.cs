@@ -1,6 +1,6 @@
 // The stand-in's own host loop, in place of the Unity engine's player loop: Frame runs one frame as Unity
-// orders it (Start, FixedUpdate, Update, coroutines, end of frame, Invoke, Destroy), and Reset clears all
-// state for the next test. Messages reach the scripts' own methods by name, as Unity sends them.
+// orders it (OnEnable, Start, FixedUpdate, Update, coroutines, end of frame, Invoke, Destroy), and Reset
+// clears all state for the next test. Messages reach the scripts' own methods by name, as Unity sends them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -45,6 +45,13 @@ namespace UnityEngine
 			Time.realtimeSinceStartup += seconds;
 			foreach (AsyncOperation load in loads.ToList())
 				load.Advance();
+			foreach (MonoBehaviour script in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
+			{
+				bool enabling = Runs(script) && !script.wasEnabled;
+				script.wasEnabled = Runs(script);
+				if (enabling)
+					Call(script, "OnEnable");
+			}
 			List<MonoBehaviour> scripts = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 			foreach (MonoBehaviour script in scripts.Where(s => Runs(s) && !s.started))
 			{
@@ -171,7 +178,7 @@ namespace UnityEngine
 			}
 		}
 
-		static void Remove(Object obj)
+		internal static void Remove(Object obj)
 		{
 			if (obj is GameObject gameObject)
 			{

@@ -24,6 +24,8 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Host.Destroy(obj); }
 
+		public static void DestroyImmediate(Object obj) { Host.Remove(obj); }
+
 		public static T[] FindObjectsOfType<T>() where T : Object
 		{
 			return Host.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<T>()).ToArray();
@@ -130,6 +132,7 @@ namespace UnityEngine
 	{
 		internal bool awoken;
 		internal bool started;
+		internal bool wasEnabled;
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Host.StartCoroutine(this, routine, null); }
 

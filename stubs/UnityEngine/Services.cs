@@ -72,6 +72,9 @@ namespace UnityEngine
 		/// <summary>The last address given to OpenURL, for the host to read.</summary>
 		public static string openedURL { get; private set; }
 
+		/// <summary>The stand-in has no editor, so it is always playing.</summary>
+		public static bool isPlaying { get { return true; } }
+
 		public static void LoadLevel(string name) { SceneManagement.SceneManager.LoadScene(name); }
 
 		public static void Quit() { quitRequested = true; }
