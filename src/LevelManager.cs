@@ -50,8 +50,9 @@ public class LevelManager : MonoBehaviour {
 		levelEnded = true;
 		// A replay keeps the better result.
 		string levelName = levelNamingConvention + levelNumber;
-		if (plane.GetCurrentBonus() > PlayerPrefs.GetInt(levelName)) {
-			PlayerPrefs.SetInt(levelName, plane.GetCurrentBonus());
+		int bonus = plane.GetCurrentBonus();
+		if (bonus > PlayerPrefs.GetInt(levelName)) {
+			PlayerPrefs.SetInt(levelName, bonus);
 		}
 		levelEndedObject.SetActive(true);
 	}

@@ -47,10 +47,10 @@ namespace UnityEngine
 				load.Advance();
 			foreach (MonoBehaviour script in objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
 			{
-				bool enabling = Runs(script) && !script.wasEnabled;
-				script.wasEnabled = Runs(script);
-				if (enabling)
+				bool runs = Runs(script);
+				if (runs && !script.wasEnabled)
 					Call(script, "OnEnable");
+				script.wasEnabled = runs;
 			}
 			List<MonoBehaviour> scripts = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 			foreach (MonoBehaviour script in scripts.Where(s => Runs(s) && !s.started))
