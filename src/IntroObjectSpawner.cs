@@ -41,7 +41,7 @@ public class IntroObjectSpawner : MonoBehaviour
                 // The float overload includes both ends, so min and max may be equal.
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(ballList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(ballList[i], new Vector3(x, y, 0), Quaternion.identity);
                 // Each ball prefab needs a BallScript; it is activated right after spawning.
                 go.GetComponent<BallScript>().ActivateBall();
             }
@@ -55,7 +55,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(gravityInverterList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(gravityInverterList[i], new Vector3(x, y, 0), Quaternion.identity);
             }
         }
 
@@ -68,7 +68,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(portalList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(portalList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }
@@ -81,7 +81,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(colorizerList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(colorizerList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }
@@ -93,7 +93,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(wallerBallList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(wallerBallList[i], new Vector3(x, y, 0), Quaternion.identity);
             }
         }
 
@@ -104,7 +104,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(bumperList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(bumperList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }
@@ -116,7 +116,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = (GameObject)Instantiate(blackHoleList[i], new Vector3(x, y, 0), Quaternion.identity);
+                GameObject go = Instantiate(blackHoleList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }

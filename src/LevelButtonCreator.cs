@@ -81,7 +81,7 @@ public class LevelButtonCreator : MonoBehaviour
                     buttonPositionX = this.GetComponent<RectTransform>().anchoredPosition.x + _content.horizontalDistance * colomCount + nextActSpawnedAt * _content.horizontalActDistance - _content.horizontalActDistance / 2 + _content.rowCount * _content.horizontalDistance / 2;
                     buttonPositionY = this.GetComponent<RectTransform>().anchoredPosition.y + _content.verticalDistance * (rowCount * _content.rowCount) + (nextActSpawnedAt-1) * _content.verticalActDistance - _content.verticalActDistance / 3.5f;
 
-                    GameObject sliderInstance = (GameObject)Instantiate(_content.exampleSlider, new Vector3(buttonPositionX, -buttonPositionY, 0), Quaternion.identity);
+                    GameObject sliderInstance = Instantiate(_content.exampleSlider, new Vector3(buttonPositionX, -buttonPositionY, 0), Quaternion.identity);
                     sliderInstance.name = "Act" + nextActSpawnedAt;
 
                     sliderInstance.GetComponent<ApplySliderValues>().SetSliderValues(_content.requiredStarsToUnlockAct[nextActSpawnedAt], starsInCurrentActBeforeSpawning);
@@ -95,7 +95,7 @@ public class LevelButtonCreator : MonoBehaviour
                 // Y grows downward here and is negated when applied.
                 buttonPositionY = this.GetComponent<RectTransform>().anchoredPosition.y + _content.verticalDistance * (rowCount * _content.rowCount) + nextActSpawnedAt * _content.verticalActDistance;
 
-                GameObject instance = (GameObject)Instantiate(_content.exampleButton, new Vector3(buttonPositionX, -buttonPositionY, 0), Quaternion.identity);
+                GameObject instance = Instantiate(_content.exampleButton, new Vector3(buttonPositionX, -buttonPositionY, 0), Quaternion.identity);
                 instance.name = "Level" + (levelCount + 1);
                 instance.GetComponentInChildren<UnityEngine.UI.Text>().text = (levelCount + 1).ToString();
                 instance.transform.SetParent(transformParent.transform, false);
