@@ -55,7 +55,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = Instantiate(gravityInverterList[i], new Vector3(x, y, 0), Quaternion.identity);
+                Instantiate(gravityInverterList[i], new Vector3(x, y, 0), Quaternion.identity);
             }
         }
 
@@ -68,7 +68,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = Instantiate(portalList[i], new Vector3(x, y, 0), Quaternion.identity);
+                Instantiate(portalList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }
@@ -81,7 +81,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = Instantiate(colorizerList[i], new Vector3(x, y, 0), Quaternion.identity);
+                Instantiate(colorizerList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }
@@ -93,7 +93,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = Instantiate(wallerBallList[i], new Vector3(x, y, 0), Quaternion.identity);
+                Instantiate(wallerBallList[i], new Vector3(x, y, 0), Quaternion.identity);
             }
         }
 
@@ -104,7 +104,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = Instantiate(bumperList[i], new Vector3(x, y, 0), Quaternion.identity);
+                Instantiate(bumperList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }
@@ -116,7 +116,7 @@ public class IntroObjectSpawner : MonoBehaviour
             {
                 x = Random.Range(minPositionX, maxPositionX);
                 y = Random.Range(minPositionY, maxPositionY);
-                GameObject go = Instantiate(blackHoleList[i], new Vector3(x, y, 0), Quaternion.identity);
+                Instantiate(blackHoleList[i], new Vector3(x, y, 0), Quaternion.identity);
 
             }
         }

@@ -18,8 +18,7 @@ public class WallerBallScript : MonoBehaviour {
 		if (revertedGravity) {
 			// AddForce defaults to Force mode, so the upward acceleration is the size of gravity
 			// divided by mass. Mass 1 with gravity -9.81 gives 9.81 upward.
-			float tmp = Physics.gravity.y;
-			GetComponent<Rigidbody>().AddForce(new Vector3(0f, -tmp, 0f));
+			GetComponent<Rigidbody>().AddForce(new Vector3(0f, -Physics.gravity.y, 0f));
 		}
 	}
 	
